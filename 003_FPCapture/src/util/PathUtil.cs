@@ -7,9 +7,9 @@ using System.IO;
 
 namespace FPCapture.util
 {
-    public class PathUtil
+    public partial class PathUtil
     {
-        const string FP_CAPTURE = "FPCapture";
+        public const string FP_CAPTURE = "FPCapture";
         const string FP_ANALYZE = "FPAnalyzer";
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace FPCapture.util
                 return false;
             }
         }
-        private static String GetWorkingFolder(string appName)
+        public static String GetWorkingFolder(string appName)
         {
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), appName);
         }

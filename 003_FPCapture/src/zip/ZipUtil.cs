@@ -2,7 +2,7 @@ using FPCapture.io;
 using FPCapture.log;
 using FPCapture.model;
 using FPCapture.util;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.IO;
