@@ -39,6 +39,7 @@ namespace FPCapture.Ctrl {
             this.delete.Name = "delete";
             this.delete.Size = new System.Drawing.Size(166, 24);
             this.delete.Text = "删除(&Delete)";
+            this.delete.Click += new System.EventHandler(this.delete_Click);
             // 
             // fpImgMenu
             // 
@@ -70,6 +71,7 @@ namespace FPCapture.Ctrl {
             this.kv_name.Name = "kv_name";
             this.kv_name.Size = new System.Drawing.Size(96, 21);
             this.kv_name.TabIndex = 45;
+            this.kv_name.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.OnMouseDoubleClick);
             this.kv_name.Value = "张三";
             // 
             // kv_sex
@@ -83,6 +85,7 @@ namespace FPCapture.Ctrl {
             this.kv_sex.Name = "kv_sex";
             this.kv_sex.Size = new System.Drawing.Size(76, 21);
             this.kv_sex.TabIndex = 46;
+            this.kv_sex.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.OnMouseDoubleClick);
             this.kv_sex.Value = "男";
             // 
             // kv_date
@@ -96,6 +99,7 @@ namespace FPCapture.Ctrl {
             this.kv_date.Name = "kv_date";
             this.kv_date.Size = new System.Drawing.Size(198, 21);
             this.kv_date.TabIndex = 47;
+            this.kv_date.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.OnMouseDoubleClick);
             this.kv_date.Value = "2015-12-14";
             // 
             // ctrlUserFPs

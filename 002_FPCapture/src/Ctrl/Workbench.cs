@@ -54,6 +54,11 @@ namespace FPCapture.Ctrl
         }
 
 
+        private void delete_Click(object sender, EventArgs e)
+        {
+            ctrlUserFPs.DeleteSelectedImage();
+        }
+
         /// <summary>
         /// The report dialog gets a null name when no user is selected.
         /// </summary>

@@ -7,7 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using FPCapture.model;
 using FPCapture.export;
-using FPCapture.zip.ZipUtil;
+using static FPCapture.zip.ZipUtil;
 
 namespace FPCapture.Dlg
 {

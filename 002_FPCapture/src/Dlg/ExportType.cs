@@ -4,7 +4,6 @@ using FPCapture.Ctrl;
 using FPCapture.control;
 using FPCapture.Properties;
 using System.Drawing.Imaging;
-using FingerprintLib.Report;
 
 namespace FPCapture.Dlg
 {

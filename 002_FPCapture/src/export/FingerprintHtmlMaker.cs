@@ -10,7 +10,7 @@ namespace FPCapture.export
         /// </summary>
         public static string MakeInfoHtml(User user)
         {
-            string result = Resource.pdf;
+            string result = Properties.Resources.pdf;
             result = MatchUserInfo(result, user);
             result = MatchUserFps(result, user);
             return result;

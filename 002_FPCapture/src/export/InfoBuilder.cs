@@ -1,5 +1,5 @@
 using FPCapture.model;
-using FPCapture.zip.ZipUtil;
+using static FPCapture.zip.ZipUtil;
 
 namespace FPCapture.export
 {

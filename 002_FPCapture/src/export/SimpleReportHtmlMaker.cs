@@ -10,7 +10,7 @@ namespace FPCapture.export
         /// </summary>
         public static string MakeReportHtml(User user)
         {
-            string result = Resource.html;
+            string result = Properties.Resources.html;
 
             // A null name is passed straight to Replace and removes the placeholder.
             result = result.Replace("${name}", user.name);

@@ -1,0 +1,16 @@
+using System.Configuration;
+using FPCapture.util;
+
+namespace FPCapture
+{
+    /// <summary>
+    /// Program-wide settings: the workspace that holds the users, their images and the logs, and
+    /// the address that each exported mail is copied to (appSettings EmailCC).
+    /// </summary>
+    public class Config
+    {
+        public static string Workspace { get; set; } = PathUtil.GetWorkingFolder(PathUtil.FP_CAPTURE);
+
+        public static string EmailCC { get; set; } = ConfigurationManager.AppSettings["EmailCC"];
+    }
+}

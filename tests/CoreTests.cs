@@ -1,0 +1,162 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using FPCapture.cache;
+using FPCapture.conf;
+using FPCapture.log;
+using FPCapture.model;
+using FPCapture.util;
+using FPCapture.zip;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+public class CoreTests
+{
+    private readonly string ws = TestEnv.NewDir();
+
+    private User SavedUser(string name, string createDate)
+    {
+        CaptureCache.GetUsers(true, ws);
+        User user = new User { name = name, createDate = createDate, reportReq = new ReportReq { type = "full" } };
+        user.SetUserFPPath(0, 0, Path.Combine("images", name + "_0_0.bmp"));
+        user.SetUserFPPath(5, 7, Path.Combine("images", name + "_5_7.bmp"));
+        TestEnv.Bmp(Path.Combine(ws, user.GetUserFPPath(0, 0)), Color.White);
+        TestEnv.Bmp(Path.Combine(ws, user.GetUserFPPath(5, 7)), Color.Gray);
+        CaptureCache.SeveUser(user, ws);
+        return user;
+    }
+
+    [Fact]
+    public void SavedUsersAreReadBackNewestFirstAndDeletedWithTheirImages()
+    {
+        SavedUser("old", "2020-01-02");
+        User user = SavedUser("new", "2024-05-06");
+
+        List<User> users = CaptureCache.GetUsers(true, ws);
+
+        Assert.Equal(new[] { "new", "old" }, users.Select(u => u.name));
+        Assert.Equal("full", users[0].reportReq.type);
+        Assert.False(string.IsNullOrEmpty(users[0].uuid));
+        Assert.Equal(user.GetUserFPPath(5, 7), users[0].GetUserFPPath(5, 7));
+
+        CaptureCache.DeleteUser(users[0], ws);
+
+        Assert.False(File.Exists(Path.Combine(ws, user._save_path_)));
+        Assert.False(File.Exists(Path.Combine(ws, user.GetUserFPPath(0, 0))));
+        Assert.Equal(new[] { "old" }, CaptureCache.GetUsers(true, ws).Select(u => u.name));
+    }
+
+    [Fact]
+    public void AnOldXmlRecordBecomesJson()
+    {
+        string objdata = Path.Combine(ws, "objdata");
+        Directory.CreateDirectory(objdata);
+        User user = new User { name = "xml", age = "30", createDate = "2019-01-01", _save_path_ = "old/objdata/a.xml" };
+        user.SetUserFPPath(1, 2, "images/x.bmp");
+        using (Stream s = File.Create(Path.Combine(objdata, "a.xml")))
+        {
+            new System.Xml.Serialization.XmlSerializer(typeof(User)).Serialize(s, user);
+        }
+        File.WriteAllText(Path.Combine(objdata, "proxy.json"), "{}");
+
+        User loaded = CaptureCache.GetUsers(true, ws).Single();
+
+        Assert.Equal("xml", loaded.name);
+        Assert.Equal("images/x.bmp", loaded.GetUserFPPath(1, 2));
+        Assert.Equal(Path.Combine("objdata", "a.json"), loaded._save_path_);
+        // The birthday is derived from the age.
+        Assert.Equal(System.DateTime.Now.Year - 30, System.DateTime.Parse(loaded.birthday).Year);
+        Assert.False(File.Exists(Path.Combine(objdata, "a.xml")));
+        Assert.Equal("xml", CaptureCache.GetUsers(true, ws).Single().name);
+    }
+
+    [Fact]
+    public void ZipRoundTripCarriesTheUserImagesAndAnalysis()
+    {
+        User user = SavedUser("zip", "2024-01-01");
+        string info = Path.Combine(ws, "zip.INFO");
+
+        ZipUtil.Capture.zipUser(user, info, ws);
+
+        List<string> names = new List<string>();
+        using (ZipFile zip = new ZipFile(info))
+        {
+            foreach (ZipEntry e in zip)
+            {
+                names.Add(e.Name);
+            }
+        }
+        Assert.Contains("zip/user.json", names);
+        Assert.Contains("zip/images/zip_5_7.bmp", names);
+
+        string cache = Path.Combine(ws, "cache");
+        UserAnalyzeData data;
+        Assert.True(ZipUtil.Analyze.unzipData(info, cache, out data, true));
+        Assert.Equal("zip", data.user.name);
+        Assert.Null(data.analyzeData);
+        Assert.True(File.Exists(Path.Combine(cache, "images", "zip_0_0.bmp")));
+
+        data.analyzeData = new AnalyzeData();
+        data.analyzeData.SetFingerData(new FingerData { finger_index = 3, type = "DL" });
+        ZipUtil.Analyze.zipAnalyzeData(data);
+
+        UserAnalyzeData again;
+        Assert.True(ZipUtil.Analyze.unzipData(info, cache, out again, false));
+        Assert.Equal("DL", again.analyzeData.GetFingerData(3).type);
+        Assert.Equal("zip", again.user.name);
+
+        Assert.False(ZipUtil.Analyze.unzipData(Path.Combine(ws, "missing.INFO"), cache, out again, true));
+        Assert.Null(again);
+    }
+
+    [Fact]
+    public void SettingLogDirKeepsOnePreviousLog()
+    {
+        string previous = Logger.LogDir;
+        try
+        {
+            Logger.LogDir = ws;
+            Logger.Log(Level.INFO, "first");
+            Logger.LogDir = ws;
+            Logger.Log(Level.INFO, "second");
+            Logger.LogDir = ws;
+
+            Assert.False(File.Exists(Path.Combine(ws, "log.txt")));
+            Assert.Contains("second", File.ReadAllText(Path.Combine(ws, "log.1.txt")));
+            Assert.DoesNotContain("first", File.ReadAllText(Path.Combine(ws, "log.1.txt")));
+        }
+        finally
+        {
+            Logger.LogDir = previous;
+        }
+    }
+
+    [Fact]
+    public void ReportTypesMapBothWays()
+    {
+        Assert.Equal("WZ: 完整版报告", ConfReportType.GetValue("full"));
+        Assert.Equal("cd", ConfReportType.GetKey(ConfReportType.GetValues().Last()));
+        Assert.Null(ConfReportType.GetValue("nope"));
+        Assert.Null(ConfReportType.GetKey(null));
+        Assert.Equal(-1, ConfReportType.KeyIndex(null));
+    }
+
+    [Fact]
+    public void PathUtilMovesCopiesAndDeletes()
+    {
+        string src = Path.Combine(ws, "a", "b");
+        Assert.True(PathUtil.CreateFolder(src));
+        File.WriteAllText(Path.Combine(src, "f.txt"), "x");
+        File.WriteAllText(Path.Combine(ws, "old.txt"), "old");
+
+        PathUtil.Copy(Path.Combine(ws, "a"), Path.Combine(ws, "c"));
+        PathUtil.Move(Path.Combine(src, "f.txt"), Path.Combine(ws, "old.txt"));
+
+        Assert.Equal("x", File.ReadAllText(Path.Combine(ws, "c", "b", "f.txt")));
+        Assert.Equal("x", File.ReadAllText(Path.Combine(ws, "old.txt")));
+        Assert.ThrowsAny<System.Exception>(() => PathUtil.Move(Path.Combine(src, "f.txt"), Path.Combine(ws, "z.txt")));
+        Assert.True(PathUtil.Delete(Path.Combine(ws, "c")));
+        Assert.False(Directory.Exists(Path.Combine(ws, "c")));
+    }
+}
