@@ -63,6 +63,14 @@ namespace FPCapture.Ctrl
         }
 
         /// <summary>
+        /// Headers are drawn by the system; with OwnerDraw set they would stay blank otherwise.
+        /// </summary>
+        protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+        {
+            e.DrawDefault = true;
+        }
+
+        /// <summary>
         /// Runs for every subitem because OwnerDraw is set, so each cell is filled and its text
         /// drawn here. Even rows use ItemColorA and odd rows ItemColorB, so row 3 gets ItemColorB.
         /// </summary>

@@ -44,8 +44,10 @@ namespace FPCapture.Dlg
             for (int i = 0; i < boxes.Length; i++)
             {
                 boxes[i] = new TextBox();
+                boxes[i].Name = fields[i, 1];
                 AddRow(i, fields[i, 0], boxes[i]);
             }
+            type.Name = "type";
             type.DropDownStyle = ComboBoxStyle.DropDownList;
             type.Items.AddRange(ConfReportType.GetValues());
             AddRow(boxes.Length, "报告类型", type);
