@@ -6,7 +6,9 @@ using FPCapture.cache;
 using FPCapture.conf;
 using FPCapture.log;
 using FPCapture.model;
+using FPCapture.reg;
 using FPCapture.util;
+using FPCapture.utils;
 using FPCapture.zip;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
@@ -158,5 +160,46 @@ public class CoreTests
         Assert.ThrowsAny<System.Exception>(() => PathUtil.Move(Path.Combine(src, "f.txt"), Path.Combine(ws, "z.txt")));
         Assert.True(PathUtil.Delete(Path.Combine(ws, "c")));
         Assert.False(Directory.Exists(Path.Combine(ws, "c")));
+    }
+
+    [Fact]
+    public void BitmapUtilCachesByPathUntilDeleted()
+    {
+        string path = TestEnv.Bmp(Path.Combine(ws, "images", "a.bmp"), Color.White);
+        Image first = BitmapUtil.LoadImage(ws, Path.Combine("images", "a.bmp"));
+
+        Assert.Equal(new Size(140, 180), first.Size);
+        Assert.Same(first, BitmapUtil.LoadImage(path));
+        Assert.Null(BitmapUtil.LoadImage(ws, null));
+
+        BitmapUtil.DeleteImage(path);
+
+        Assert.False(File.Exists(path));
+        Assert.Null(BitmapUtil.LoadImage(path));
+    }
+
+    [Fact]
+    public void RegistryHelperStoresReadsAndDeletesValues()
+    {
+        string key = @"Software\FPCaptureTest\" + System.Guid.NewGuid().ToString("N");
+        Assert.Equal("none", RegistryHelper.GetRegistryData(key, "name", "none"));
+
+        RegistryHelper.SetRegistryData(key, "name", "value");
+        Assert.Equal("value", RegistryHelper.GetRegistryData(key, "name", "none"));
+
+        RegistryHelper.DeleteRegistryData(key, "name");
+        Assert.Equal("none", RegistryHelper.GetRegistryData(key, "name", "none"));
+    }
+
+    [Fact]
+    public void WCanvasResizesAndZipsRoundTrip()
+    {
+        using (Bitmap src = new Bitmap(10, 20))
+        {
+            Image resized = Image.FromStream(new MemoryStream(WCanvas.GetBitmap320h280(src)));
+            Assert.Equal(new Size(280, 320), resized.Size);
+        }
+        byte[] zipped = WCanvas.Zip(new byte[] { 1, 2 }, new byte[] { 3 });
+        Assert.Equal(new byte[] { 1, 2, 3 }, WCanvas.UnZip(zipped));
     }
 }
