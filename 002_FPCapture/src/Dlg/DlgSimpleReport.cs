@@ -24,19 +24,19 @@ namespace FPCapture.Dlg
             ClientSize = new Size(360, 190);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
-            Label lLabel = new Label();
-            lLabel.Text = "左手拇指";
-            lLabel.SetBounds(10, 12, 90, 24);
-            lThumb.SetBounds(100, 10, 120, 24);
-            Label rLabel = new Label();
-            rLabel.Text = "右手拇指";
-            rLabel.SetBounds(10, 47, 90, 24);
-            rThumb.SetBounds(100, 45, 120, 24);
-            foreach (ComboBox combo in new[] { lThumb, rThumb })
+            string[] titles = { "左手拇指", "右手拇指" };
+            ComboBox[] thumbs = { lThumb, rThumb };
+            for (int i = 0; i < thumbs.Length; i++)
             {
-                combo.DropDownStyle = ComboBoxStyle.DropDownList;
-                combo.Items.AddRange(FTypeUtil.getFTypes());
-                combo.SelectedIndex = 0;
+                Label label = new Label();
+                label.Text = titles[i];
+                label.SetBounds(10, 12 + i * 35, 90, 24);
+                thumbs[i].SetBounds(100, 10 + i * 35, 120, 24);
+                thumbs[i].DropDownStyle = ComboBoxStyle.DropDownList;
+                thumbs[i].Items.AddRange(FTypeUtil.getFTypes());
+                thumbs[i].SelectedIndex = 0;
+                Controls.Add(label);
+                Controls.Add(thumbs[i]);
             }
             child.Text = "孩子";
             child.SetBounds(100, 80, 120, 24);
@@ -45,7 +45,7 @@ namespace FPCapture.Dlg
             build.Text = "生成报告";
             build.SetBounds(250, 150, 100, 30);
             build.Click += OnBuildClick;
-            Controls.AddRange(new Control[] { lLabel, lThumb, rLabel, rThumb, child, progress, build });
+            Controls.AddRange(new Control[] { child, progress, build });
         }
 
         private void OnBuildClick(object sender, EventArgs e)
