@@ -39,6 +39,9 @@ public class CoreTests
 
         Assert.Equal(new[] { "new", "old" }, users.Select(u => u.name));
         Assert.Equal("full", users[0].reportReq.type);
+        // A handed-out copy is the caller's own, its report request too.
+        users[0].reportReq.type = "2f";
+        Assert.Equal("full", CaptureCache.GetUsers(false, ws)[0].reportReq.type);
         Assert.False(string.IsNullOrEmpty(users[0].uuid));
         Assert.Equal(user.GetUserFPPath(5, 7), users[0].GetUserFPPath(5, 7));
 
@@ -62,7 +65,12 @@ public class CoreTests
         }
         File.WriteAllText(Path.Combine(objdata, "proxy.json"), "{}");
 
-        User loaded = CaptureCache.GetUsers(true, ws).Single();
+        User loaded;
+        // Another program reading the record at the same time does not keep it from loading.
+        using (File.Open(Path.Combine(objdata, "a.xml"), FileMode.Open, FileAccess.Read, FileShare.Read))
+        {
+            loaded = CaptureCache.GetUsers(true, ws).Single();
+        }
 
         Assert.Equal("xml", loaded.name);
         Assert.Equal("images/x.bmp", loaded.GetUserFPPath(1, 2));
@@ -71,6 +79,29 @@ public class CoreTests
         Assert.Equal(System.DateTime.Now.Year - 30, System.DateTime.Parse(loaded.birthday).Year);
         Assert.False(File.Exists(Path.Combine(objdata, "a.xml")));
         Assert.Equal("xml", CaptureCache.GetUsers(true, ws).Single().name);
+    }
+
+    [Fact]
+    public void EveryRecordWithoutUuidOrBirthdayIsMendedOnLoad()
+    {
+        string objdata = Path.Combine(ws, "objdata");
+        Directory.CreateDirectory(objdata);
+        foreach (string name in new[] { "a", "b", "c" })
+        {
+            File.WriteAllText(Path.Combine(objdata, name + ".json"), "");
+        }
+        // Records are read in directory order; here that order runs from the oldest to the newest.
+        string[] files = Directory.GetFiles(objdata);
+        for (int i = 0; i < files.Length; i++)
+        {
+            File.WriteAllText(files[i], string.Format("{{\"_save_path_\":\"objdata/{0}\",\"name\":\"u{1}\",\"createDate\":\"202{1}-01-01\"}}", Path.GetFileName(files[i]), i));
+        }
+
+        List<User> users = CaptureCache.GetUsers(true, ws);
+
+        Assert.Equal(new[] { "u2", "u1", "u0" }, users.Select(u => u.name));
+        Assert.All(users, u => Assert.NotNull(u.birthday));
+        Assert.Equal(users.Select(u => u.uuid), CaptureCache.GetUsers(true, ws).Select(u => u.uuid));
     }
 
     [Fact]
@@ -172,10 +203,29 @@ public class CoreTests
         Assert.Same(first, BitmapUtil.LoadImage(path));
         Assert.Null(BitmapUtil.LoadImage(ws, null));
 
+        Image second = new Bitmap(30, 40);
+        BitmapUtil.SaveImage(second, ws, Path.Combine("images", "a.bmp"));
+        Assert.Same(second, BitmapUtil.LoadImage(ws, Path.Combine("images", "a.bmp")));
+
         BitmapUtil.DeleteImage(path);
 
         Assert.False(File.Exists(path));
         Assert.Null(BitmapUtil.LoadImage(path));
+    }
+
+    [Fact]
+    public void TheImageCacheDropsTheLeastRecentlyUsedEntryWhenFull()
+    {
+        RUCache<string, Image> cache = new RUCache<string, Image>(2);
+        Image a = new Bitmap(1, 1), c = new Bitmap(1, 1);
+        cache.put("a", a);
+        cache.put("b", new Bitmap(1, 1));
+        cache.get("a");
+        cache.put("c", c);
+
+        Assert.Null(cache.get("b"));
+        Assert.Same(a, cache.get("a"));
+        Assert.Same(c, cache.get("c"));
     }
 
     [Fact]

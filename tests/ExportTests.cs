@@ -84,6 +84,7 @@ public class ExportTests : IClassFixture<MailServer>
     private readonly MailServer mail;
     private readonly string ws = TestEnv.NewDir();
     private readonly string outdir = TestEnv.NewDir();
+    private string untyped;
 
     public ExportTests(MailServer mail)
     {
@@ -102,8 +103,11 @@ public class ExportTests : IClassFixture<MailServer>
             TestEnv.Bmp(Path.Combine(ws, path), Color.White);
             user.SetUserFPPath(finger, 0, path);
         }
-        user.SetUserFPType(0, "DL");
-        user.SetUserFPType(5, "TA");
+        if (name != untyped)
+        {
+            user.SetUserFPType(0, "DL");
+            user.SetUserFPType(5, "TA");
+        }
         CaptureCache.SeveUser(user, ws);
         return user;
     }
@@ -154,6 +158,16 @@ public class ExportTests : IClassFixture<MailServer>
         string error;
         Export(ExportType.SR_Pdf, out error, "100%");
         Assert.True(File.Exists(Path.Combine(outdir, "甲的先天人格报告.PDF")));
+        Assert.True(File.Exists(Path.Combine(outdir, "乙的先天人格报告.PDF")));
+    }
+
+    [Fact]
+    public void AUserWithoutThumbTypesFailsAloneInTheSimpleReportExport()
+    {
+        untyped = "甲";
+        string error;
+        Assert.Equal(new[] { "导出失败", "100%" }, Export(ExportType.SR_Pdf, out error, "100%", "导出失败"));
+        Assert.Contains("导出报告失败", error);
         Assert.True(File.Exists(Path.Combine(outdir, "乙的先天人格报告.PDF")));
     }
 
@@ -216,6 +230,8 @@ public class ExportTests : IClassFixture<MailServer>
         try
         {
             ErrDlg.Show("错误信息", "测试", true);
+            // The sent logs are let go, so logging goes on.
+            Logger.Log(Level.INFO, "after the send");
         }
         finally
         {

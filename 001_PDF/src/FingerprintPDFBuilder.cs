@@ -78,7 +78,7 @@ namespace PDF
         {
             string text = String.Format("{0}:{1}", key, null != value ? value : "");
             PdfPCell cell = new PdfPCell(new Phrase(text, font));
-            cell.VerticalAlignment = Element.ALIGN_CENTER;
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             cell.Padding = tableCellPadding;
             cell.Colspan = colspan;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Net;
@@ -105,7 +106,7 @@ namespace FPCapture
             //邮件发送器
             SmtpClient smtpClient = new SmtpClient();
             //指定邮件的用户名和密码
-            smtpClient.Credentials = new NetworkCredential("log.sender@mail.example", "SMTP_PASSWORD");
+            smtpClient.Credentials = new NetworkCredential("log.sender@mail.example", ConfigurationManager.AppSettings["LogMailPassword"]);
             smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
             //使用ssl通道
             smtpClient.EnableSsl = true;
@@ -124,6 +125,12 @@ namespace FPCapture
             {
                 this.Visible = false;
                 Show(Logger.Err2String(exc), "发送日志失败", false);
+            }
+            finally
+            {
+                // Lets go of the attached logs, so that logging goes on.
+                mailMessage.Attachments.Dispose();
+                smtpClient.Dispose();
             }
             this.Close();
         }

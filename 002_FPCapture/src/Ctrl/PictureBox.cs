@@ -37,11 +37,12 @@ namespace FPCapture.Ctrl
 
             if (isActive)
             {
-                Pen p = new Pen(Color.Red, border);
-
-                // Offsetting by half the pen width keeps the 2-pixel frame inside the client area,
-                // e.g. on a 100x80 box the rectangle is 1,1 to 99,79.
-                pe.Graphics.DrawRectangle(p, border / 2f, border / 2f, this.Width - border, this.Height - border);
+                using (Pen p = new Pen(Color.Red, border))
+                {
+                    // Offsetting by half the pen width keeps the 2-pixel frame inside the client area,
+                    // e.g. on a 100x80 box the rectangle is 1,1 to 99,79.
+                    pe.Graphics.DrawRectangle(p, border / 2f, border / 2f, this.Width - border, this.Height - border);
+                }
             }
         }
 

@@ -51,7 +51,8 @@ namespace FPCapture.Dlg
                     {
                         var outpath = generateSavepath(dirpath, ExportType.SR_Pdf, users[i].name);
 
-                        ExportSimpleReport(i, users[i], outpath);
+                        // A failed build is marked on its row, and the loop goes on.
+                        if (!ExportSimpleReport(i, users[i], outpath)) continue;
                         // Report PDF has no progress events, so the row jumps to 100% once the
                         // build returns.
                         this.Invoke(new Func<bool>(() =>
@@ -79,10 +80,14 @@ namespace FPCapture.Dlg
             };
 
             // Clears the wait cursor on the form once all users have been handled, including when
-            // some failed.
+            // some failed. An error that stopped the export is shown.
             this.worker.RunWorkerCompleted += (object obj, RunWorkerCompletedEventArgs args) => {
          
                 this.UseWaitCursor = false;
+                if (args.Error != null)
+                {
+                    ErrDlg.Show(log.Logger.Log(log.Level.ERROR, args.Error, "导出失败"), "export error", false);
+                }
             };
      
         }
@@ -99,7 +104,7 @@ namespace FPCapture.Dlg
             {
                 var item = new ListViewItem();
                 item.Text = user.name;
-                item.SubItems.Add( exportType == ExportType.INFO ? "准备发送..." : "0%");
+                item.SubItems.Add( exportType == ExportType.INFO_SNED ? "准备发送..." : "0%");
                 item.SubItems.Add(generateSavepath(dirpath, exportType, user.name) );
                 this.listView1.Items.Add(item);
             }
@@ -135,14 +140,27 @@ namespace FPCapture.Dlg
 
         private bool ExportSimpleReport( int index, User user, string outpath)
         {
-            PDF.SimpleReportPdfBuilder pdfBuilder = new PDF.SimpleReportPdfBuilder();
-            pdfBuilder.SavePath = outpath;
-            pdfBuilder.Name = user.name;
-            pdfBuilder.LThumbType = PDF.FTypeUtil.valueOf(user.GetUserFPType(0));
-            pdfBuilder.RThumbType = PDF.FTypeUtil.valueOf(user.GetUserFPType(5));
-            pdfBuilder.Build();
+            try
+            {
+                PDF.SimpleReportPdfBuilder pdfBuilder = new PDF.SimpleReportPdfBuilder();
+                pdfBuilder.SavePath = outpath;
+                pdfBuilder.Name = user.name;
+                pdfBuilder.LThumbType = PDF.FTypeUtil.valueOf(user.GetUserFPType(0));
+                pdfBuilder.RThumbType = PDF.FTypeUtil.valueOf(user.GetUserFPType(5));
+                pdfBuilder.Build();
 
-            return true;
+                return true;
+            }
+            catch (Exception e)
+            {
+                string errmsg = log.Logger.Log(log.Level.ERROR, e, "导出报告失败: {0}", outpath);
+                this.Invoke(new Func<bool>(() => {
+                    this.listView1.Items[index].SubItems[1].Text = "导出失败";
+                    ErrDlg.Show(errmsg, "export report error", false);
+                    return true;
+                }));
+                return false;
+            }
         }
 
 
@@ -275,9 +293,13 @@ namespace FPCapture.Dlg
             }
             catch( Exception e)
             {
-                 // Failures are only logged here; the row keeps its last percentage and no dialog
-                 // is shown.
-                 log.Logger.Log(log.Level.ERROR, e, "导出指纹失败: {0}" ,outpath);
+                 // Failures are logged, marked on the row and shown in a dialog.
+                 string errmsg = log.Logger.Log(log.Level.ERROR, e, "导出指纹失败: {0}" ,outpath);
+                 this.Invoke(new Func<bool>(() => {
+                     this.listView1.Items[index].SubItems[1].Text = "导出失败";
+                     ErrDlg.Show(errmsg, "export pdf error", false);
+                     return true;
+                 }));
                 return false;
             }
         }

@@ -61,7 +61,7 @@ namespace FPCapture.export
             }        
 
             SmtpClient sc = new SmtpClient();
-            sc.Credentials = new System.Net.NetworkCredential("SMTP_USER", "SMTP_PASSWORD");
+            sc.Credentials = new System.Net.NetworkCredential("SMTP_USER", FPCapture.Config.MailPassword);
             sc.DeliveryMethod = SmtpDeliveryMethod.Network;
             sc.EnableSsl = true;
             // Ten-second timeout; a slow server surfaces as an exception to the caller instead of
@@ -70,7 +70,12 @@ namespace FPCapture.export
             sc.Host = "smtp.qq.com";
             sc.Port = 587;
 
-            sc.Send(message);
+            // Disposing lets go of the attached files.
+            using (message.Attachments)
+            using (sc)
+            {
+                sc.Send(message);
+            }
         }
     }
 }

@@ -27,9 +27,8 @@ namespace FPCapture.export
                         try
                         {
                             var date = Convert.ToDateTime( user.birthday );
-                            // Year difference only, so someone born in December of 2006 counts as
-                            // 18 throughout 2024 before the birthday.
-                            user.age =  (DateTime.Now.Year - date.Year ).ToString() ;
+                            // A year less until this year's birthday has come.
+                            user.age =  (DateTime.Now.Year - date.Year - (DateTime.Now < date.AddYears(DateTime.Now.Year - date.Year) ? 1 : 0)).ToString() ;
                         }
                         catch (Exception)
                         {

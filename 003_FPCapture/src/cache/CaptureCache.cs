@@ -95,9 +95,9 @@ namespace FPCapture.cache
                     Logger.Log(Level.ERROR, e);
                 }
             }
-            for (int i = 0; i < userList.Count; i++)
+            // The walk goes over a copy: SeveUser below re-sorts userList.
+            foreach (var user in userList.ToArray())
             {
-                var user = userList[i];
                 if (String.IsNullOrWhiteSpace(user.uuid))
                 {//修补更新之前的缓存
                     // Records without a uuid get one and are written back at once.

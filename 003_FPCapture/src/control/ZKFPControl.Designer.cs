@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace FPCapture.control
 {
     partial class ZKFPControl
@@ -18,6 +20,10 @@ namespace FPCapture.control
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (tmpFile != null)
+            {
+                File.Delete(tmpFile);
             }
             base.Dispose(disposing);
         }

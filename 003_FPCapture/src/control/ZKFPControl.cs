@@ -9,7 +9,7 @@ namespace FPCapture.control
   public partial class ZKFPControl : CapBaseCtrl
   {
     /// <summary>
-    /// One temp file per control, reused for every received image.
+    /// One temp file per control, reused for every received image and deleted with the control.
     /// </summary>
     private string tmpFile;
     public ZKFPControl()
@@ -39,11 +39,19 @@ namespace FPCapture.control
     private void OnImageReceived(object sender, IZKFPEngXEvents_OnImageReceivedEvent e)
     {
       axZKFPEngX1.SaveBitmap(tmpFile);
-      Image img = Image.FromFile(tmpFile);
-      img.RotateFlip(RotateFlipType.Rotate180FlipNone);
+      Bitmap bmp;
+      // The loaded image and the steps before the last are let go, so the temp file is free for
+      // the next image.
+      using (Image img = Image.FromFile(tmpFile))
+      {
+        img.RotateFlip(RotateFlipType.Rotate180FlipNone);
 
-      var bmp = new Bitmap(img);
-      bmp = new Bitmap(bmp, new Size(280, 360)).Clone(new Rectangle(0, 0, 280, 360), PixelFormat.Format8bppIndexed);
+        using (var full = new Bitmap(img))
+        using (var sized = new Bitmap(full, new Size(280, 360)))
+        {
+          bmp = sized.Clone(new Rectangle(0, 0, 280, 360), PixelFormat.Format8bppIndexed);
+        }
+      }
       InvokeOnFingerPrintCaptured(bmp);
 
     }

@@ -23,7 +23,7 @@ namespace FPCapture.io
 
         public static T ReadXMLObject<T>(String path)
         {
-            using (Stream stream = new FileStream(path, FileMode.Open))
+            using (Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 return ReadXMLObject<T>(stream);
             }

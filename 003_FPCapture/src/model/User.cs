@@ -120,8 +120,8 @@ namespace FPCapture.model
         public ReportReq reportReq { get; set; }
 
         /// <summary>
-        /// Two users are equal when their _save_path_ values match. Two users with a null
-        /// _save_path_ are also equal, even though GetHashCode then falls back to identity hashes.
+        /// Two users are equal when their _save_path_ values match. A user with a null _save_path_
+        /// equals only itself, as GetHashCode then falls back to the identity hash.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -133,7 +133,7 @@ namespace FPCapture.model
             {
                 return false;
             }
-            return ((User)obj)._save_path_ == this._save_path_;
+            return this._save_path_ == null ? ReferenceEquals(this, obj) : ((User)obj)._save_path_ == this._save_path_;
         }
         public override int GetHashCode()
         {
@@ -172,9 +172,7 @@ namespace FPCapture.model
             user.proxyPhonenum = this.proxyPhonenum;
             user.school = this.school;
             user.sex = this.sex;
-            // reportReq is shared by reference, not deep-cloned, so changes to the clone's request
-            // also affect the source.
-            user.reportReq = this.reportReq;
+            user.reportReq = this.reportReq == null ? null : this.reportReq.DeepClone();
             if (this.userFps == null)
             {
                 user.userFps = null;

@@ -18,10 +18,12 @@ namespace FPCapture.reg
         {
             lock (lock_obj)
             {
-                RegistryKey key = root.OpenSubKey(subkey);
-                if (key != null)
+                using (RegistryKey key = root.OpenSubKey(subkey))
                 {
-                    return (T)key.GetValue(name, default_value); 
+                    if (key != null)
+                    {
+                        return (T)key.GetValue(name, default_value);
+                    }
                 }
 
                 return default_value;
@@ -37,8 +39,10 @@ namespace FPCapture.reg
         {
             lock (lock_obj)
             {
-                RegistryKey key = root.CreateSubKey(subkey);
-                key.SetValue(name, value);
+                using (RegistryKey key = root.CreateSubKey(subkey))
+                {
+                    key.SetValue(name, value);
+                }
             }
         }
 
@@ -52,10 +56,12 @@ namespace FPCapture.reg
             lock (lock_obj)
             {
                 // Opens the key writable, and a missing value is ignored.
-                RegistryKey key = root.OpenSubKey(subkey, true);
-                if (key != null)
+                using (RegistryKey key = root.OpenSubKey(subkey, true))
                 {
-                    key.DeleteValue(name, false);
+                    if (key != null)
+                    {
+                        key.DeleteValue(name, false);
+                    }
                 }
             }
         }

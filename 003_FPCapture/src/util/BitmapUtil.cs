@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 
 namespace FPCapture.util
 {
@@ -38,12 +39,11 @@ namespace FPCapture.util
             return img;
         }
         /// <summary>
-        /// Caches under the relative path, while LoadImage(workspace, path) caches under the
-        /// combined path, so a load with workspace does not find this entry.
+        /// Caches under the combined path, as LoadImage(workspace, path) does.
         /// </summary>
         public static void SaveImage(System.Drawing.Image img, string workspace, string path)
         {
-            BitmapUtil.__imageCache.put(path, img);
+            BitmapUtil.__imageCache.put(System.IO.Path.Combine(workspace, path), img);
             img.Save(System.IO.Path.Combine(workspace, path), ImageFormat.Bmp);
         }
         /// <summary>
@@ -62,10 +62,8 @@ namespace FPCapture.util
         {
             try
             {
-                using (Stream file = new FileStream(path, FileMode.Open))
-                {
-                    return Image.FromStream(file);
-                }
+                // The image keeps reading its stream, so the stream stays open: a copy in memory.
+                return Image.FromStream(new MemoryStream(File.ReadAllBytes(path)));
             }
             catch (Exception ex)
             {
@@ -110,7 +108,8 @@ namespace FPCapture.util
             this.__time = 0;
         }
         /// <summary>
-        /// Replaces any existing value for the key and gives it a fresh stamp.
+        /// Replaces any existing value for the key and gives it a fresh stamp. A new key in a full
+        /// cache drops the least recently used entry.
         /// </summary>
         public void put(K k, V v)
         {
@@ -123,6 +122,11 @@ namespace FPCapture.util
                 }
                 else
                 {
+                    // When full, the entry with the oldest stamp makes room.
+                    if (this.__cached.Count >= this.__maxSize)
+                    {
+                        this.__cached.Remove(this.__cached.OrderBy(e => e.Value.Time).First().Key);
+                    }
                     this.__cached[k] = new TimedValue<V>(v, this.__time++);
                 }
             }

@@ -19,8 +19,10 @@ namespace FPCapture.utils
             try
             {
                 Image NewMap = new Bitmap((int)newSize.Width, (int)newSize.Height);
-                Graphics NewGraphics = Graphics.FromImage(NewMap);
-                NewGraphics.DrawImage(map, new Rectangle(0, 0, (int)newSize.Width, (int)newSize.Height), new Rectangle(0, 0, (int)map.Width, (int)map.Height), GraphicsUnit.Pixel);
+                using (Graphics NewGraphics = Graphics.FromImage(NewMap))
+                {
+                    NewGraphics.DrawImage(map, new Rectangle(0, 0, (int)newSize.Width, (int)newSize.Height), new Rectangle(0, 0, (int)map.Width, (int)map.Height), GraphicsUnit.Pixel);
+                }
                 return NewMap;
             }
             catch (Exception)
@@ -41,8 +43,10 @@ namespace FPCapture.utils
 
         public static byte[] GetBitmap(Image src, int w, int h)
         {
-            Image reImg = BitmapReSize(src, new Size(w, h));
-            return GetBitmap(reImg);
+            using (Image reImg = BitmapReSize(src, new Size(w, h)))
+            {
+                return GetBitmap(reImg);
+            }
         }
 
         /// <summary>
