@@ -2,70 +2,149 @@ using System.Windows.Forms;
 
 namespace FPCapture.control
 {
-    partial class CtrlFPCapture
+    public delegate void OnFingerPrintCaptured(System.Drawing.Bitmap bmp);
+    public delegate void OnCaptureError(System.Exception e);
+    public delegate void OnCaptureStart();
+    public delegate void OnCaptureStop();
+
+    public partial class CtrlFPCapture : UserControl
     {
-        /// <summary> 
-        /// 必需的设计器变量。
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-        /// <summary>
-        /// Shows the captured image through the Image property.
-        /// </summary>
-        private PictureBox pictureBox1;
+        private CapBaseCtrl capBaseCtrl;
+
+        public event OnFingerPrintCaptured OnFingerPrintCapturedEvent;
+        public event OnCaptureError OnCaptureErrorEvent;
 
 
-        /// <summary> 
-        /// 清理所有正在使用的资源。
-        /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
+        public event OnCaptureStart OnCaptureStartEvent;
+        public event OnCaptureStop OnCaptureStopEvent;
+
+        public CtrlFPCapture()
         {
-            // components holds only container-registered components; child controls such as
-            // pictureBox1 are disposed by base.Dispose.
-            if (disposing && (components != null))
+            InitializeComponent();
+        }
+
+        private CapBaseCtrl createCaptureControl()
+        {
+            ZKFPControl ctrlZK = new ZKFPControl();
+            ctrlZK.AutoSize = true;
+            ctrlZK.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            ctrlZK.Dock = System.Windows.Forms.DockStyle.Fill;
+            ctrlZK.Location = new System.Drawing.Point(0, 0);
+            ctrlZK.Size = new System.Drawing.Size(150, 150);
+            ctrlZK.TabIndex = 0;
+            return ctrlZK;
+        }
+
+        private bool startZK()
+        {
+            try
             {
-                components.Dispose();
+                ZKFPControl ctrlZK = new ZKFPControl();
+                ctrlZK.AutoSize = true;
+                ctrlZK.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+                ctrlZK.Dock = System.Windows.Forms.DockStyle.Fill;
+                ctrlZK.Location = new System.Drawing.Point(0, 0);
+                ctrlZK.Size = new System.Drawing.Size(150, 150);
+                ctrlZK.TabIndex = 0;
+                ctrlZK.OnFingerPrintCapturedEvent += OnFingerPrintCaptured;
+                ctrlZK.Start();
+                this.capBaseCtrl = ctrlZK;
+                return true;
+
             }
-            base.Dispose(disposing);
+            catch (System.Exception ex)
+            {
+                log.Logger.Log(log.Level.ERROR, ex, "startZK error");
+                return false;
+            }
         }
-
-        #region 组件设计器生成的代码
-
-        /// <summary> 
-        /// 设计器支持所需的方法 - 不要
-        /// 使用代码编辑器修改此方法的内容。
-        /// </summary>
-        private void InitializeComponent()
+        private bool startZK2()
         {
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // pictureBox1
-            // 
-            this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureBox1.Location = new System.Drawing.Point(0, 0);
-            this.pictureBox1.Margin = new System.Windows.Forms.Padding(4);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(200, 188);
-            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.pictureBox1.TabIndex = 0;
-            this.pictureBox1.TabStop = false;
-            this.pictureBox1.MouseClick += new MouseEventHandler(this.OnMouseClick);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink; 
-            // 
-            // CtrlFPCapture
-            // 
-            this.Controls.Add(this.pictureBox1);
-            this.Margin = new System.Windows.Forms.Padding(4);
-            this.Name = "CtrlFPCapture";
-            this.Size = new System.Drawing.Size(200, 188);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-            this.ResumeLayout(false);
+            try
+            {
+               
+                ZK2FPControl ctrlZK = new ZK2FPControl();
+                ctrlZK.AutoSize = true;
+                ctrlZK.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+                ctrlZK.Dock = System.Windows.Forms.DockStyle.Fill;
+                ctrlZK.Location = new System.Drawing.Point(0, 0);
+                ctrlZK.Size = new System.Drawing.Size(150, 150);
+                ctrlZK.TabIndex = 0;
+                ctrlZK.OnFingerPrintCapturedEvent += OnFingerPrintCaptured;
+                ctrlZK.Start();
+                this.capBaseCtrl = ctrlZK;
+                return true;
+            }
+            catch (System.Exception ex)
+            {
+                log.Logger.Log(log.Level.ERROR, ex, "startZK2 error");
+                return false;
+            }
+            
+
+        }
+        public void Start()
+        {
+            if (this.capBaseCtrl != null)
+            {
+                return;
+            }
+            if (!startZK() && !startZK2())
+            {
+                System.Exception e = new System.Exception("初始化设备失败，请安装(重新安装)驱动");
+                if (OnCaptureErrorEvent != null) OnCaptureErrorEvent(e);
+                return;
+            }
+            OnCaptureStartEvent();
+
+
+        }
+        public void Stop()
+        {
+            if (this.capBaseCtrl == null)
+            {
+                return;
+            }
+            try
+            {
+                this.capBaseCtrl.Stop();
+                this.capBaseCtrl = null;
+                OnCaptureStopEvent();
+            }
+            catch (System.Exception ex)
+            {
+                OnCaptureErrorEvent(ex);
+            }
 
         }
 
-        #endregion
+        public System.Drawing.Bitmap Image
+        {
+            get
+            {
+                return (System.Drawing.Bitmap)this.pictureBox1.Image;
+            }
+            set
+            {
+                this.pictureBox1.Image = value;
+            }
+        }
+
+        void OnFingerPrintCaptured(System.Drawing.Bitmap bmp)
+        {
+            this.Invoke((System.Windows.Forms.MethodInvoker)delegate()
+                {
+                    OnFingerPrintCapturedEvent(bmp);
+                });
+
+        }
+
+
+
+        private void OnMouseClick(object sender, MouseEventArgs e)
+        {
+          this.OnMouseClick(e);
+        }
+
     }
 }
