@@ -64,7 +64,7 @@ namespace FPCapture.cache
                     else if (path.EndsWith(".xml"))
                     {
                      
-                        var user = Reader.ReadXMLObject<User>(path) as User;
+                        var user = Reader.ReadXMLObject<User>(path);
                         String bakPath = user._save_path_;
                         // Rewrites the saved path relative to the workspace with a .json
                         // extension, e.g. "objdata/a.xml" becomes "objdata/a.json". A null saved

@@ -16,12 +16,12 @@ namespace FPCapture.model
         /// </summary>
         public Proxy DeepClone()
         {
-            Proxy user = new Proxy();
-            user.name = this.name;
-            user.phonenum = this.phonenum;
-            user.id = this.id;
-            user.introducer = this.introducer;
-            return user;
+            Proxy proxy = new Proxy();
+            proxy.name = this.name;
+            proxy.phonenum = this.phonenum;
+            proxy.id = this.id;
+            proxy.introducer = this.introducer;
+            return proxy;
         }
     }
 }

@@ -18,10 +18,10 @@ namespace FPCapture.utils
         {
             try
             {
-                Image NewMap = new Bitmap((int)newSize.Width, (int)newSize.Height);
+                Image NewMap = new Bitmap(newSize.Width, newSize.Height);
                 using (Graphics NewGraphics = Graphics.FromImage(NewMap))
                 {
-                    NewGraphics.DrawImage(map, new Rectangle(0, 0, (int)newSize.Width, (int)newSize.Height), new Rectangle(0, 0, (int)map.Width, (int)map.Height), GraphicsUnit.Pixel);
+                    NewGraphics.DrawImage(map, new Rectangle(0, 0, newSize.Width, newSize.Height), new Rectangle(0, 0, map.Width, map.Height), GraphicsUnit.Pixel);
                 }
                 return NewMap;
             }

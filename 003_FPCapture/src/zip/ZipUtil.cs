@@ -106,9 +106,7 @@ namespace FPCapture.zip
                     {
                         // Level 0 stores entries uncompressed.
                         stream.SetLevel(0);
-                        ZipEntry entry = null;
-                        entry = new ZipEntry("zip/");
-                        stream.PutNextEntry(entry);
+                        stream.PutNextEntry(new ZipEntry("zip/"));
                         stream.Flush();
                         ZipUtil.zipUser(user, stream, workspace);
                         stream.Finish();
@@ -143,9 +141,7 @@ namespace FPCapture.zip
                 {
                     stream.SetLevel(0);
 
-                    ZipEntry entry = null;
-                    entry = new ZipEntry("zip/");
-                    stream.PutNextEntry(entry);
+                    stream.PutNextEntry(new ZipEntry("zip/"));
                     stream.Flush();
 
                     ZipUtil.zipUser(data.user, stream, workspace);
@@ -175,9 +171,10 @@ namespace FPCapture.zip
 
             /// <summary>
             /// Returns false and sets data to null on any read error. Entries that are missing
-            /// leave their fields null. Images are extracted only when x is true.
+            /// leave their fields null. Images are extracted only when extractImages is
+            /// true.
             /// </summary>
-            public static bool unzipData(String filename, string cache_dir, out UserAnalyzeData data, bool x)
+            public static bool unzipData(String filename, string cache_dir, out UserAnalyzeData data, bool extractImages)
             {
                 UserAnalyzeData analyzeData = new UserAnalyzeData();
                 analyzeData.path = filename;
@@ -201,7 +198,7 @@ namespace FPCapture.zip
                             analyzeData.user = Reader.ReadJsonObject<User>(inputstream);
                             return;
                         }
-                        if (x)
+                        if (extractImages)
                         {
                             if (entry.Name.EndsWith(".bmp") || entry.Name.EndsWith(".png"))
                             {
