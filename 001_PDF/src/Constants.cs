@@ -1,24 +1,24 @@
 namespace PDF
 {
     /// <summary>
-    /// Each member names one kind of drawn element; the trailing comments give what each
+    /// Each member names one fingerprint pattern; the trailing comments give what each
     /// abbreviation stands for.
     /// </summary>
     public enum FType
     {
-        UL,  // upper line
-        RL,  // red line
-        DL,  // double line
-        CPW, // cancel pending wo
-        SW,  // stacked wo's
-        CW,  // cancelled wo
-        PW,  // pending wo
-        PE,  // parent e asset
-        SA,  // single asset
-        TA,  // tri asset
-        LW,  // link wos
-        RPE, // ren parent e asset
-        RTA, // ren tri asset,
+        UL,  // ulnar loop
+        RL,  // radial loop
+        DL,  // double loop
+        CPW, // central pocket whorl
+        SW,  // spiral whorl
+        CW,  // concentric whorl
+        PW,  // plain whorl
+        PE,  // peacock eye
+        SA,  // simple arch
+        TA,  // tented arch
+        LW,  // lateral pocket whorl
+        RPE, // radial peacock eye
+        RTA, // radial tented arch
     }
     /// <summary>
     /// Reports progress as a percentage, along with the sender object.
