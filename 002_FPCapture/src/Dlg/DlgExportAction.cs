@@ -154,11 +154,7 @@ namespace FPCapture.Dlg
             catch (Exception e)
             {
                 string errmsg = log.Logger.Log(log.Level.ERROR, e, "导出报告失败: {0}", outpath);
-                this.Invoke(new Func<bool>(() => {
-                    this.listView1.Items[index].SubItems[1].Text = "导出失败";
-                    ErrDlg.Show(errmsg, "export report error", false);
-                    return true;
-                }));
+                ShowFailure(index, "导出失败", errmsg, "export report error");
                 return false;
             }
         }
@@ -192,11 +188,7 @@ namespace FPCapture.Dlg
             catch (Exception e)
             {
                 string errmsg = log.Logger.Log(log.Level.ERROR, e, "发送邮件失败");
-                this.Invoke(new Func<bool>(() => {
-                    this.listView1.Items[index].SubItems[1].Text = "发送失败";
-                    ErrDlg.Show(errmsg, "send email error", false);
-                    return true;
-                }));
+                ShowFailure(index, "发送失败", errmsg, "send email error");
             }
             finally
             {
@@ -226,11 +218,7 @@ namespace FPCapture.Dlg
             catch (Exception e)
             {
                 string errmsg = log.Logger.Log(log.Level.ERROR, e, "导出失败");
-                this.Invoke(new Func<bool>(() => {
-                    this.listView1.Items[index].SubItems[1].Text = "导出失败";
-                    ErrDlg.Show(errmsg, "export info error", false);
-                    return true;
-                }));
+                ShowFailure(index, "导出失败", errmsg, "export info error");
             }
             finally
             {
@@ -295,13 +283,21 @@ namespace FPCapture.Dlg
             {
                  // Failures are logged, marked on the row and shown in a dialog.
                  string errmsg = log.Logger.Log(log.Level.ERROR, e, "导出指纹失败: {0}" ,outpath);
-                 this.Invoke(new Func<bool>(() => {
-                     this.listView1.Items[index].SubItems[1].Text = "导出失败";
-                     ErrDlg.Show(errmsg, "export pdf error", false);
-                     return true;
-                 }));
+                 ShowFailure(index, "导出失败", errmsg, "export pdf error");
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Marks the row with the failure status and shows the logged error, on the UI thread.
+        /// </summary>
+        private void ShowFailure(int index, string status, string errmsg, string errTag)
+        {
+            this.Invoke(new Func<bool>(() => {
+                this.listView1.Items[index].SubItems[1].Text = status;
+                ErrDlg.Show(errmsg, errTag, false);
+                return true;
+            }));
         }
 
         protected override void Dispose(bool disposing)
