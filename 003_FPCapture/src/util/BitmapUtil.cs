@@ -43,8 +43,9 @@ namespace FPCapture.util
         /// </summary>
         public static void SaveImage(System.Drawing.Image img, string workspace, string path)
         {
-            BitmapUtil.__imageCache.put(System.IO.Path.Combine(workspace, path), img);
-            img.Save(System.IO.Path.Combine(workspace, path), ImageFormat.Bmp);
+            string fullPath = System.IO.Path.Combine(workspace, path);
+            BitmapUtil.__imageCache.put(fullPath, img);
+            img.Save(fullPath, ImageFormat.Bmp);
         }
         /// <summary>
         /// Removes the image from the cache before deleting the file, so later loads read from
